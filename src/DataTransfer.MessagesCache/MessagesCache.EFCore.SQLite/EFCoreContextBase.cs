@@ -1,0 +1,37 @@
+namespace brirelio.DataTransfer.MessagesCache.EFCore.SQLite
+{
+	using System;
+	using brirelio.Next.Log;
+	using Microsoft.EntityFrameworkCore;
+
+
+	public class EFCoreSqliteContext : EFCoreContextBase
+	{
+		protected override void OnConfiguring(DbContextOptionsBuilder options)
+			=> options.UseSqlite("Data Source=messages.db");
+		
+		protected override void OnModelCreating(ModelBuilder modelBuilder)
+		{
+			modelBuilder.Entity<EFCoreMessage>().HasKey(m => new {m.CacheId, m.Id});
+		}
+	}
+	
+	public class EFCoreSqliteMessageCache : EFCoreCache<EFCoreSqliteContext>
+	{
+		public EFCoreSqliteMessageCache(ILogger logger = null, string cacheId = "N/A") : base(logger, cacheId)
+		{
+			try
+            {
+                using (var db = new EFCoreSqliteContext ())
+                {
+	                var res = db.Database.EnsureCreated();
+                }
+			}
+			catch (Exception ex)
+			{
+				_logger?.WriteError(ex.Message);
+				throw;
+			}
+		}
+	}
+}
