@@ -5,6 +5,22 @@ namespace brirelio.DataTransfer.MessagesCache.EFCore.SQLite
 	using Microsoft.EntityFrameworkCore;
 
 
+	public abstract class EFCoreContextBase : DbContext
+	{
+	}
+
+	public class EFCoreMessage
+	{
+		public string CacheId { get; set; }
+		public long Id { get; set; }
+	}
+
+	public class EFCoreCache<TContext>
+	{
+		protected ILogger _logger;
+		public EFCoreCache(ILogger logger, string cacheId) => _logger = logger;
+	}
+
 	public class EFCoreSqliteContext : EFCoreContextBase
 	{
 		protected override void OnConfiguring(DbContextOptionsBuilder options)
