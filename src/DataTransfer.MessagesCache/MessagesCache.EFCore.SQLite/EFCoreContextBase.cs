@@ -40,7 +40,7 @@ namespace brirelio.DataTransfer.MessagesCache.EFCore.SQLite
             {
                 using (var db = new EFCoreSqliteContext ())
                 {
-	                var res = db.Database.EnsureCreated();
+	                db.Database.EnsureCreated();
                 }
 			}
 			catch (Exception ex)
